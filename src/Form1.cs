@@ -55,7 +55,7 @@ namespace TimeTraker
 		private System.Windows.Forms.CheckBox chkResetTime;
 		private System.Windows.Forms.Button btnResetTime;
 		public string CurrentProjectIdRunning = "0";
-		private const string DATA_FILE = "TimeTracker.xml";
+		internal const string DATA_FILE = "TimeTracker.xml";
 
 		public DateTime StartTime;
 		public DateTime EndTime;
@@ -418,6 +418,7 @@ namespace TimeTraker
 			contextMenu.MenuItems.Add("Help", new System.EventHandler(mnuHelp_onClick));
 			contextMenu.MenuItems.Add("-");
 			contextMenu.MenuItems.Add("Report Time Sheet", new System.EventHandler(mnuExportToExcel_onClick));
+			contextMenu.MenuItems.Add("Oracle Time Sheets", new System.EventHandler(mnuOpenOracle_onClick));
 			contextMenu.MenuItems.Add("Add Projects", new System.EventHandler(mnuAddProject_onClick));
 			contextMenu.MenuItems.Add("Add Time", new System.EventHandler(mnuAddTime_onClick));
 			contextMenu.MenuItems.Add("Properties", new System.EventHandler(mnuProperties_onClick));
@@ -473,6 +474,7 @@ namespace TimeTraker
 
 			xmlDoc.Save(DATA_FILE);
 
+			this.Closing -= new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
 			Close();
 			Application.Exit();
 		}
@@ -509,7 +511,7 @@ namespace TimeTraker
 			// check to see if time is running
 			CheckTimeTracking();
 
-			ExportEndDate = _endDate;
+			ExportEndDate = _endDate.Date;
 			ExportStartDate = CalculateStartDate(ExportEndDate);
 
 			try
@@ -592,6 +594,7 @@ namespace TimeTraker
 					excelApp.addData(currentRow+1,10,"=SUM(J"+startRow+":J"+(currentRow-1) + ")");
 					// Column L holds the grand total of the Sat–Fri totals on the same row.
 					excelApp.addData(currentRow+1,12,"=SUM(D"+(currentRow+1)+":J"+(currentRow+1) + ")");
+					ResetTime(false);
 		
 
 				}
