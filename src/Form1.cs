@@ -474,6 +474,7 @@ namespace TimeTraker
 
 			xmlDoc.Save(DATA_FILE);
 
+			notifyIcon1.Visible = false;
 			this.Closing -= new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
 			Close();
 			Application.Exit();

@@ -207,6 +207,7 @@ namespace TimeTraker.Tests
 					Application.DoEvents();
 
 					Assert.True(tray.Form.IsDisposed);
+					Assert.False(tray.Field<NotifyIcon>("notifyIcon1").Visible);
 					Assert.Equal("00:10:00", tray.Data.SelectSingleNode("//PROJECT[@id='1']/TIME/@time_spent").Value);
 					Assert.Equal("True", tray.Data.DocumentElement.Attributes["auto_stop"].Value);
 					Assert.Equal("True", tray.Data.DocumentElement.Attributes["auto_remind"].Value);
