@@ -31,7 +31,7 @@ namespace TimeTraker.Tests
 			File.WriteAllText("TimeTracker.xml", "<TIME_TRACKER " + options + ">" + projects + "</TIME_TRACKER>");
 			Form = new Form1();
 			// The user opens the tray menu first.
-			typeof(Menu).Assembly.GetType("System.Windows.Forms.ContextMenu").GetMethod("OnPopup", Members).Invoke(Menu, new object[] { EventArgs.Empty });
+			typeof(ContextMenu).GetMethod("OnPopup", Members).Invoke(Menu, new object[] { EventArgs.Empty });
 		}
 
 		static readonly BlockingCollection<Action> Tests = new BlockingCollection<Action>();
