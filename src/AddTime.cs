@@ -34,6 +34,9 @@ namespace TimeTraker
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if (cmbProjects.SelectedValue == null)
+				return;
+
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.Load(Form1.DATA_FILE);
 

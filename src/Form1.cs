@@ -113,7 +113,7 @@ namespace TimeTraker
 			
 			// An empty attribute keeps the control's current value. The stop time defaults to now.
 			if(dbAutoStopTime != string.Empty)
-				autoStopTime= Convert.ToDateTime(dbAutoStopTime);
+				autoStopTime= Convert.ToDateTime(dbAutoStopTime, System.Globalization.DateTimeFormatInfo.InvariantInfo);
 
 			dtAutoStopTime.Value = autoStopTime;
 			
@@ -144,7 +144,7 @@ namespace TimeTraker
 			LoadXml();
 			XmlNodeList projectNodes = xmlDoc.SelectNodes("//PROJECT");
 
-			if(projectNodes != null)
+			if(projectNodes.Count > 0)
 			{
 				Projects = new System.Collections.ArrayList();
 
@@ -196,9 +196,10 @@ namespace TimeTraker
 		{
 			//Format of TimeSpan has fractions of sec sometimes. - DAYS.HOURS:MIN:SEC
 			string timeString = _time.ToString();
-			// TimeSpan.ToString gives [d.]hh:mm:ss[.fffffff]. Cutting at the last '.' drops the
-			// fraction, so 01:02:03.4560000 becomes 01:02:03.
-			timeString = timeString.Substring(0, timeString.LastIndexOf("."));
+			// TimeSpan.ToString gives [d.]hh:mm:ss[.fffffff]. Cutting at a '.' after the seconds drops
+			// the fraction, so 01:02:03.4560000 becomes 01:02:03, and 01:02:03 stays as it is.
+			if (timeString.LastIndexOf(".") > timeString.IndexOf(":"))
+				timeString = timeString.Substring(0, timeString.LastIndexOf("."));
 			return timeString;
 		}
 
@@ -310,7 +311,8 @@ namespace TimeTraker
 			// "0" means no project is running, and only one project can run at a time.
 			if(CurrentProjectIdRunning =="0")
 			{
-				StartTimer(cmbProjects.SelectedValue.ToString(), cmbProjects.Text);
+				if(cmbProjects.SelectedValue != null)
+					StartTimer(cmbProjects.SelectedValue.ToString(), cmbProjects.Text);
 			}
 			else
 			{
@@ -324,11 +326,9 @@ namespace TimeTraker
 			{			
 				if(CurrentProjectIdRunning == cmbProjects.SelectedValue.ToString())
 				{
-					// Stopping the running project while it is still selected saves the time so
-					// far and immediately restarts it. If a different project is selected, the
-					// running one is only stopped.
+					// Stop saves the time so far and stops the running project, whichever project
+					// is selected.
 					StopTimer(CurrentProjectIdRunning);
-					StartTimer(cmbProjects.SelectedValue.ToString(), cmbProjects.Text);
 				}
 				else 
 					StopTimer(CurrentProjectIdRunning);
@@ -621,7 +621,7 @@ namespace TimeTraker
 			{
 				foreach(XmlNode xmlTime in xmlTimes)
 				{
-					DateTime entryDate = Convert.ToDateTime(xmlTime.Attributes["entry_date"].Value);
+					DateTime entryDate = Convert.ToDateTime(xmlTime.Attributes["entry_date"].Value, System.Globalization.DateTimeFormatInfo.InvariantInfo);
 
 					//check to see if the date time is in the interval
 					if(!(DateTime.Compare(entryDate, _startDate)<0 || DateTime.Compare(entryDate, _endDate) > 0))

@@ -62,8 +62,11 @@ namespace TimeTraker.Tests
 
 					tray.Form.StartTime = DateTime.Now.AddMinutes(-30);
 					tray.Field<Button>("btnStop").PerformClick();
+					Assert.Equal("0", tray.Form.CurrentProjectIdRunning);
+					tray.Field<Button>("btnStart").PerformClick();
 					tray.Form.StartTime = DateTime.Now.AddMinutes(-15);
 					tray.Field<Button>("btnStop").PerformClick();
+					Assert.Equal("0", tray.Form.CurrentProjectIdRunning);
 
 					var times = tray.Data.SelectNodes("//PROJECT[@id='2']/TIME");
 					Assert.Equal(1, times.Count);
@@ -71,6 +74,8 @@ namespace TimeTraker.Tests
 					Assert.Equal("00:45:00", times[0].Attributes["time_spent"].Value);
 					Assert.Equal("00:45:00", tray.Field<Label>("lblTimeSpent").Text);
 					Assert.Empty(tray.Data.SelectNodes("//PROJECT[@id='1']/TIME"));
+					// A time that has no fraction of a second is kept whole.
+					Assert.Equal("1.02:03:04", tray.Call("RemoveMilliseconds", new TimeSpan(1, 2, 3, 4)));
 				}
 			});
 		}
@@ -166,6 +171,10 @@ namespace TimeTraker.Tests
 				{
 					tray.Item("Properties").PerformClick();
 					int answered = Tray.Answered;
+
+					// No project is selected yet.
+					tray.Field<Button>("btnStart").PerformClick();
+					Assert.Equal("0", tray.Form.CurrentProjectIdRunning);
 
 					Tray.Answer(DialogResult.OK);
 					tray.Field<Button>("btnStop").PerformClick();

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,9 +15,9 @@ namespace TimeTraker.Tests
 			+ Tray.Time(Saturday.AddDays(-1), "02:00:00") + Tray.Time(Saturday.AddDays(6), "03:00:00"))
 			+ Tray.Project(2) + Tray.Project(3, Tray.Time(Saturday.AddDays(1), "04:15:00"));
 
-		static string Report(Tray tray, bool clearAfter)
+		static string Report(Tray tray, bool clearAfter, DateTime end)
 		{
-			tray.Field<DateTimePicker>("dtEndDate").Value = Saturday.AddDays(5).AddHours(15);
+			tray.Field<DateTimePicker>("dtEndDate").Value = end;
 			tray.Field<CheckBox>("chkResetTime").Checked = clearAfter;
 			TextWriter console = Console.Out;
 			StringWriter cells = new StringWriter();
@@ -40,7 +42,7 @@ namespace TimeTraker.Tests
 			{
 				using (Tray tray = new Tray(Times))
 				{
-					string[] cells = Report(tray, false).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+					string[] cells = Report(tray, false, Saturday.AddDays(5).AddHours(15)).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
 					Assert.Equal(new[]
 					{
@@ -64,10 +66,31 @@ namespace TimeTraker.Tests
 			{
 				using (Tray tray = new Tray(Times))
 				{
-					Report(tray, true);
+					Report(tray, true, Saturday.AddDays(5).AddHours(15));
 
 					Assert.Empty(tray.Data.SelectNodes("//TIME"));
 					Assert.Equal(5, Tray.Load("Backups/12-12-2026_to_12-17-2026.xml").SelectNodes("//TIME").Count);
+				}
+			});
+		}
+
+		[Fact]
+		public void StoredDatesAreReadTheSameWayInADayMonthRegion()
+		{
+			Tray.Run(() =>
+			{
+				CultureInfo region = Thread.CurrentThread.CurrentCulture;
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+				// Monday 01/04/2027, which the region alone would read as the 1st of April.
+				DateTime monday = new DateTime(2027, 1, 4);
+				try
+				{
+					using (Tray tray = new Tray(Tray.Project(1, Tray.Time(monday, "02:00:00"))))
+						Assert.Contains("F4\t2" + Environment.NewLine, Report(tray, false, monday.AddDays(3)));
+				}
+				finally
+				{
+					Thread.CurrentThread.CurrentCulture = region;
 				}
 			});
 		}

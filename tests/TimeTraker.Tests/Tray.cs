@@ -101,9 +101,9 @@ namespace TimeTraker.Tests
 			return Menu.MenuItems.Cast<MenuItem>().First(item => item.Text == text);
 		}
 
-		public void Call(string method, params object[] args)
+		public object Call(string method, params object[] args)
 		{
-			typeof(Form1).GetMethod(method, Members).Invoke(Form, args);
+			return typeof(Form1).GetMethod(method, Members).Invoke(Form, args);
 		}
 
 		public XmlDocument Data { get { return Load("TimeTracker.xml"); } }
