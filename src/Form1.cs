@@ -216,10 +216,8 @@ namespace TimeTraker
 				notifyIcon1.Text = message + _tip;	
 		}
 
-		public void StopTimer(string projId)
+		public void StopTimer(string projectID)
 		{			
-			string projectID = projId;
-
 			EndTime = System.DateTime.Now;
 			TimeSpan timeDifference = EndTime.Subtract(StartTime);
 			// The entry date comes from StartTime, not EndTime. A session that runs past midnight
