@@ -211,7 +211,7 @@ namespace TimeTraker
 			// NotifyIcon.Text is limited to 63 characters. The prefix is 17 characters, plus 40
 			// and "..." makes 60.
 			if (_tip.Length > tipLength)
-				notifyIcon1.Text = message + _tip.Remove(40) + "...";	
+				notifyIcon1.Text = message + _tip.Remove(tipLength) + "...";	
 			else
 				notifyIcon1.Text = message + _tip;	
 		}
