@@ -759,7 +759,7 @@ namespace TimeTraker
 			}
 		}
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void chkAutoNotify_CheckedChanged(object sender, System.EventArgs e)
 		{
 			
 		}
@@ -1321,7 +1321,7 @@ namespace TimeTraker
 			this.chkAutoNotify.TabIndex = 4;
 			this.chkAutoNotify.Text = "Enable Notifications";
 			this.chkAutoNotify.UseVisualStyleBackColor = true;
-			this.chkAutoNotify.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.chkAutoNotify.CheckedChanged += new System.EventHandler(this.chkAutoNotify_CheckedChanged);
 			// 
 			// dtAutoStopTime
 			// 
