@@ -322,14 +322,9 @@ namespace TimeTraker
 		{
 			if(CurrentProjectIdRunning != "0")
 			{			
-				if(CurrentProjectIdRunning == cmbProjects.SelectedValue.ToString())
-				{
-					// Stop saves the time so far and stops the running project, whichever project
-					// is selected.
-					StopTimer(CurrentProjectIdRunning);
-				}
-				else 
-					StopTimer(CurrentProjectIdRunning);
+				// Stop saves the time so far and stops the running project, whichever project
+				// is selected.
+				StopTimer(CurrentProjectIdRunning);
 			}
 			else
 			{				
